@@ -34,7 +34,7 @@ public static class Example
         {
             clock.StopAlarm();
         }
-        else
+        else if (line.Trim() != "")
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             clock.hourInput.text = words[0];

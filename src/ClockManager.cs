@@ -38,8 +38,12 @@ public class ClockManager : MonoBehaviour
 
     public void SetAlarm()
     {
-        int hour = int.Parse(hourInput.text);
-        int minute = string.IsNullOrEmpty(minuteInput.text) ? 0 : int.Parse(minuteInput.text);
+        int minute = 0;
+        if (!int.TryParse(hourInput.text, out int hour)
+            || (!string.IsNullOrEmpty(minuteInput.text) && !int.TryParse(minuteInput.text, out minute)))
+        {
+            return;
+        }
 
         if (amPmDropdown.value == 1) // PM
         {
@@ -85,9 +89,9 @@ public class ClockManager : MonoBehaviour
     public void SnoozeAlarm()
     {
         alarmSound.Stop();
-        // Snooze adds five minutes to the previous alarm time, not to the current time. Clearing
+        // Snooze adds five minutes to the current time. Clearing
         // alarmTriggered resumes the countdown.
-        alarmTime = alarmTime.AddMinutes(5);
+        alarmTime = DateTime.Now.AddMinutes(5);
         alarmTriggered = false;
     }
 }

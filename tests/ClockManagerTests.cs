@@ -36,6 +36,9 @@ public class ClockManagerTests
         Assert.False(clock.alarmSound.isPlaying);
         Assert.Contains(": 00:04:", clock.timeLeftText.text);
         Example.Enter(clock, "stop");
+        Example.Enter(clock, "x PM");
+        Example.Enter(clock, "7 x PM");
+        Example.Update(clock);
         Assert.Equal("", clock.timeLeftText.text);
     }
 }
